@@ -6,6 +6,7 @@ public class SoundOnly : MonoBehaviour {
 	/// Plays once per enable, only when music is on and it is not already playing.
 	/// </summary>
 	void OnEnable(){
+		time = 0;
 		if(AppController.isMusic && !GetComponent<AudioSource>().isPlaying){
 			GetComponent<AudioSource>().Play();
 		}
@@ -17,7 +18,7 @@ public class SoundOnly : MonoBehaviour {
 	void Update () {
 
 		time += Time.deltaTime;
-		if (time < 2) {
+		if (time > 2) {
 			gameObject.SetActive(false);
 		}
 	}

@@ -40,7 +40,7 @@ public class soundHandLer : MonoBehaviour
     }
 
     /// <summary>
-    /// Plays the AudioSource's assigned clip, only while AppController.isMusic is on. isLoop sets
+    /// Plays clip index of the inspector's list, only while AppController.isMusic is on. isLoop sets
     /// looping.
     /// </summary>
     public static void playClip(int index, bool isLoop = true)
@@ -53,6 +53,7 @@ public class soundHandLer : MonoBehaviour
             else {
                 source.loop = false;
             }
+            source.clip = _sound[index];
             source.GetComponent<AudioSource>().Play();
         }
         
