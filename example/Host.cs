@@ -24,6 +24,7 @@ public static class Host
             Console.WriteLine("unknown scene '" + scene + "': one of " + string.Join(", ", Scenes.names));
             return;
         }
+        Frame(TouchPhase.Stationary);
         string line;
         while ((line = input.ReadLine()) != null) Do(line);
     }
