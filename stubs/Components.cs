@@ -127,7 +127,7 @@ namespace UnityEngine
     /// <summary>The art is missing: each path gives a blank placeholder sprite named after its last part, the same one each time.</summary>
     public static class Resources
     {
-        static readonly Dictionary<string, Sprite> loaded = new Dictionary<string, Sprite>();
+        static Dictionary<string, Sprite> loaded = new Dictionary<string, Sprite>();
         public static T Load<T>(string path) where T : Object
         {
             if (!loaded.ContainsKey(path))
@@ -143,7 +143,7 @@ namespace UnityEngine
     /// <summary>Draws nothing: it keeps the labels of the last frame for the host to show.</summary>
     public static class GUI
     {
-        public static readonly List<string> labels = new List<string>();
+        public static List<string> labels = new List<string>();
         public static void Label(Rect position, string text, GUIStyle style) { labels.Add(text); }
     }
 }

@@ -146,8 +146,8 @@ namespace UnityEngine
     public static class Engine
     {
         internal class Invoke { public MonoBehaviour owner; public string method; public float due, rate; }
-        internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static readonly List<Invoke> invokes = new List<Invoke>();
+        internal static List<GameObject> objects = new List<GameObject>();
+        internal static List<Invoke> invokes = new List<Invoke>();
         internal static bool loaded;
 
         public static IEnumerable<GameObject> Objects { get { return objects; } }

@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The game's counters are static: the tests run one at a time, each from a fresh start.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Opens a scene of the example and plays it with the example's commands.</summary>
+public abstract class Play
+{
+    protected readonly StringWriter output = new StringWriter();
+
+    /// <summary>Every static field as the app starts; mutable collections start again empty, arrays as they were.</summary>
+    static readonly (FieldInfo field, object value)[] start = new[] { typeof(AppController), typeof(GameObject), typeof(Host) }
+        .SelectMany(t => t.Assembly.GetTypes()).Where(t => !t.ContainsGenericParameters)
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToArray();
+
+    protected void Open(string scene)
+    {
+        foreach ((FieldInfo f, object v) in start)
+            f.SetValue(null, v is Array a ? a.Clone() : v == null || v is string || v.GetType().IsValueType ? v : Activator.CreateInstance(v.GetType()));
+        Console.SetOut(output);
+        Host.Run(scene, TextReader.Null);
+    }
+
+    protected static void Do(params string[] commands)
+    {
+        foreach (string c in commands) Host.Do(c);
+    }
+
+    protected static GameObject Obj(string name) { return Engine.Objects.First(g => g.name == name); }
+    protected static bool On(string name) { return Obj(name).activeSelf; }
+    protected static string SpriteOf(string name) { return Obj(name).GetComponent<SpriteRenderer>().sprite.name; }
+    protected static Animator AnimatorOf(string name) { return Obj(name).GetComponent<Animator>(); }
+    protected static bool Playing(string name) { return Obj(name).GetComponent<AudioSource>().isPlaying; }
+    protected static Vector3 At(string name) { return Obj(name).transform.position; }
+}
