@@ -32,6 +32,14 @@ public abstract class Play
         foreach (string c in commands) Host.Do(c);
     }
 
+    /// <summary>What the example's show prints now.</summary>
+    protected string Show()
+    {
+        int from = output.GetStringBuilder().Length;
+        Do("show");
+        return output.ToString().Substring(from);
+    }
+
     protected static GameObject Obj(string name) { return Engine.Objects.First(g => g.name == name); }
     protected static bool On(string name) { return Obj(name).activeSelf; }
     protected static string SpriteOf(string name) { return Obj(name).GetComponent<SpriteRenderer>().sprite.name; }
