@@ -278,7 +278,7 @@ public static class Scenes
         {
             int height = i == 2 ? 100 : 200;
             Texture2D picture = Texture(names[i] + "Picture", 200, height, (x, y) => new Color(.8f, .5f, .2f, 1));
-            GameObject g = Box(names[i], 0, 2.5f - 3 * i, 2, height / 100f);
+            GameObject g = Box(names[i], 0, 2.5f - 3 * i, 2, height / 100f, i == 2 ? Obj("colorPanel", 0, -4) : null);
             g.GetComponent<SpriteRenderer>().sprite = Sprite.Create(picture, new Rect(0, 0, 200, height), new Vector2(.5f, .5f), 100);
             newColoring paint = g.AddComponent<newColoring>();
             paint.brushTexture = brush;

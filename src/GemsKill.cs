@@ -35,9 +35,9 @@ public class GemsKill : MonoBehaviour {
                 f = 0;
             }
 
-            // A tap swaps the sprite for the Resources asset at path plus the current sprite name.
-            // count is static, shared by every instance.
-            if (Utility.isClicked_2D(GetComponent<Collider2D>()))
+            // The first tap of each appearance swaps the sprite for the Resources asset at path plus
+            // the sprite's name. count is static, shared by every instance.
+            if (Utility.isClicked_2D(GetComponent<Collider2D>()) && GetComponent<SpriteRenderer>().sprite == sp)
             {
                 GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path + GetComponent<SpriteRenderer>().sprite.name);
                 count++;

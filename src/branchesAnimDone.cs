@@ -11,10 +11,12 @@ public class branchesAnimDone : MonoBehaviour {
     /// </summary>
     private static bool[] isDone=new bool[4];
     /// <summary>
-    /// Each instance clears every flag when enabled, so a late enable wipes progress already made.
+    /// Each instance clears every flag and the count when enabled, so a late enable wipes progress
+    /// already made.
     /// </summary>
     void OnEnable()
     {
+        count = 0;
         for (int i = 0; i < isDone.Length; i++)
         {
             isDone[i] = false;

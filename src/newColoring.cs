@@ -79,7 +79,7 @@ public class newColoring : MonoBehaviour
         CreateDummySprite();
         // rectPositionMin is the screen-space lower-left corner of the sprite, worked out once
         // here. Moving the object or camera later does not update it.
-        Vector3 pos = Camera.main.WorldToScreenPoint(transform.localPosition);
+        Vector3 pos = Camera.main.WorldToScreenPoint(transform.position);
         Vector2 objectPos = new Vector2(pos.x, pos.y);
         rectPositionMin = new Vector2(objectPos.x - AppController.getMWidth(maskedSpriteTexture.width) / 2, objectPos.y - AppController.getMHeight(maskedSpriteTexture.height) / 2);
         // Alpha written under the brush by the DISAPPEAR path.

@@ -14,14 +14,15 @@ dFurLear, dFurRear, dFurNeck, dFurTail, dFurHead;
 	// Use this for initialization
 	void Start ()
 	{
-        
+        Iscat = false;
+        Isdog = false;
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{
        
-        // Once both pets are trimmed, the drag scissor is switched off for good.
+        // Once both pets are trimmed, the drag scissor is switched off until the scene starts again.
         if (Iscat && Isdog)
         {
            scissorforDrag .GetComponent<Collider2D>().enabled = false;

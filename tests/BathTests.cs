@@ -97,5 +97,7 @@ public class BathTests : Play
         Do("event scissorAnim DogCutting");
         Assert.False(On("dogCut"));
         Assert.False(Obj("scissor").GetComponent<Collider2D>().enabled);
+        Reload("bath");
+        Assert.True(Obj("scissor").GetComponent<Collider2D>().enabled);
     }
 }

@@ -11,7 +11,7 @@ public class ClinicTests : Play
 
     public ClinicTests() { Open("clinic"); }
 
-    /// <summary>Taps each gem as it shows, then waits for it to go.</summary>
+    /// <summary>Taps each gem twice as it shows, then waits for it to go.</summary>
     static void TapGems(int taps)
     {
         for (int frame = 0; taps > 0 && frame < 2000; frame++)
@@ -22,9 +22,10 @@ public class ClinicTests : Play
                 Do("frames 1");
                 continue;
             }
-            Do(FormattableString.Invariant($"touch {gem.transform.position.x} {gem.transform.position.y}"));
+            string touch = FormattableString.Invariant($"touch {gem.transform.position.x} {gem.transform.position.y}");
+            Do(touch);
             Assert.StartsWith("broken gem", gem.GetComponent<SpriteRenderer>().sprite.name);
-            Do("release", "frames 21");
+            Do("release", touch, "release", "frames 20");
             Assert.False(gem.activeInHierarchy);
             Assert.Equal(gem.name, gem.GetComponent<SpriteRenderer>().sprite.name);
             taps--;

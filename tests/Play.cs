@@ -21,10 +21,23 @@ public abstract class Play
 
     protected void Open(string scene)
     {
-        foreach ((FieldInfo f, object v) in start)
-            f.SetValue(null, v is Array a ? a.Clone() : v == null || v is string || v.GetType().IsValueType ? v : Activator.CreateInstance(v.GetType()));
+        Restart(f => true);
         Console.SetOut(output);
         Host.Run(scene, TextReader.Null);
+    }
+
+    /// <summary>Leaves the scene as Unity does, disabling what is on, and opens it again; the game's statics stay.</summary>
+    protected static void Reload(string scene)
+    {
+        foreach (GameObject g in Engine.Objects.ToList()) g.SetActive(false);
+        Restart(f => f.DeclaringType.Assembly != typeof(AppController).Assembly);
+        Host.Run(scene, TextReader.Null);
+    }
+
+    static void Restart(Func<FieldInfo, bool> which)
+    {
+        foreach ((FieldInfo f, object v) in start.Where(s => which(s.field)))
+            f.SetValue(null, v is Array a ? a.Clone() : v == null || v is string || v.GetType().IsValueType ? v : Activator.CreateInstance(v.GetType()));
     }
 
     protected static void Do(params string[] commands)

@@ -29,6 +29,9 @@ public class YardTests : Play
         Do(Brush);
         Assert.False(AnimatorOf("broom").enabled);
         Assert.True(brushDrag.brush4);
+        Reload("yard");
+        Do(Brush);
+        Assert.False(AnimatorOf("broom").enabled);
     }
 
     [Fact]
