@@ -40,7 +40,6 @@ public class DustWork : MonoBehaviour {
             other.transform.GetChild(2).gameObject.SetActive(true);
             gameObject.SetActive(false);
             transform.GetChild(0).gameObject.SetActive(false);
-            gameObject.SetActive(false);
         }
 
     }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Timers;
 
 public class _textRatUss : MonoBehaviour {
 
@@ -19,7 +18,7 @@ public class _textRatUss : MonoBehaviour {
 
             text = "Do you like  \nOur Game ?";
 
-            rectPosition = (Vector2)Camera.main.WorldToScreenPoint(gameObject.transform.position);
+            rectPosition = Camera.main.WorldToScreenPoint(gameObject.transform.position);
 
             // Changes the shared skin, so every user of customStyles[0] gets this colour and size.
             bubbleStyle.customStyles[0].normal.textColor = textColor;

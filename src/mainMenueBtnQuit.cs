@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class mainMenueBtnQuit : MonoBehaviour
 {
-    public mainMenueBtnQuit()
-    {
-    }
-
     // Use this for initialization
     void Start()
     {

@@ -80,8 +80,7 @@ public class newColoring : MonoBehaviour
         // rectPositionMin is the screen-space lower-left corner of the sprite, worked out once
         // here. Moving the object or camera later does not update it.
         Vector3 pos = Camera.main.WorldToScreenPoint(transform.position);
-        Vector2 objectPos = new Vector2(pos.x, pos.y);
-        rectPositionMin = new Vector2(objectPos.x - AppController.getMWidth(maskedSpriteTexture.width) / 2, objectPos.y - AppController.getMHeight(maskedSpriteTexture.height) / 2);
+        rectPositionMin = new Vector2(pos.x - AppController.getMWidth(maskedSpriteTexture.width) / 2, pos.y - AppController.getMHeight(maskedSpriteTexture.height) / 2);
         // Alpha written under the brush by the DISAPPEAR path.
         switch (action)
         {
@@ -311,7 +310,6 @@ public class newColoring : MonoBehaviour
                         }
                     Color[] maskMap_a = maskedSpriteTexture.GetPixels(origStartX_a, origStartY_a, importWidth_a, importHeight_a);
                     Color[] brushMap_a = brushTexture.GetPixels(importX_a, importY_a, importWidth_a, importHeight_a);
-                    Color[] nugmap = nugTexture.GetPixels(origStartX_a, origStartY_a, importWidth_a, importHeight_a);
                     // Brush pixels with alpha 0 keep the current mask pixel, so the brush shape is
                     // painted, not its square. Any non-zero alpha counts as painted.
                     for (int i = 0; i < colorMap_a.Length; i++)
@@ -337,14 +335,14 @@ public class newColoring : MonoBehaviour
                                 if (point.x < maskedSpriteTexture.width && point.x > 0 && point.y < maskedSpriteTexture.height && point.y > 0)
                                 {
                                     if (!isMaskColor)
-                                        colorPixel = maskedSpriteTexture.GetPixel((int)Mathf.CeilToInt(point.x), (int)Mathf.CeilToInt(point.y));
+                                        colorPixel = maskedSpriteTexture.GetPixel(Mathf.CeilToInt(point.x), Mathf.CeilToInt(point.y));
                                     else
                                         colorPixel = maskColor;
                                     // Pixels already at the target alpha are not written again.
                                     if (colorPixel.a != newAlphaVelue)
                                     {
                                         colorPixel.a = newAlphaVelue;
-                                        maskedSpriteTexture.SetPixel((int)Mathf.CeilToInt(point.x), (int)Mathf.CeilToInt(point.y), colorPixel);
+                                        maskedSpriteTexture.SetPixel(Mathf.CeilToInt(point.x), Mathf.CeilToInt(point.y), colorPixel);
                                     }
                                        
                                 }
@@ -381,12 +379,12 @@ public class newColoring : MonoBehaviour
                             {
                                 if (!isMaskColor)
                                 {
-                                    colorPixel = originalSpriteTexture.GetPixel((int)Mathf.CeilToInt(point.x), (int)Mathf.CeilToInt(point.y));
-                                    maskCOlor = maskedSpriteTexture.GetPixel((int)Mathf.CeilToInt(point.x), (int)Mathf.CeilToInt(point.y));
+                                    colorPixel = originalSpriteTexture.GetPixel(Mathf.CeilToInt(point.x), Mathf.CeilToInt(point.y));
+                                    maskCOlor = maskedSpriteTexture.GetPixel(Mathf.CeilToInt(point.x), Mathf.CeilToInt(point.y));
                                 }
                                 else
                                     colorPixel = maskColor;
-                                maskedSpriteTexture.SetPixel((int)Mathf.CeilToInt(point.x), (int)Mathf.CeilToInt(point.y),colorPixel);
+                                maskedSpriteTexture.SetPixel(Mathf.CeilToInt(point.x), Mathf.CeilToInt(point.y),colorPixel);
                             }
 
                         }
@@ -409,13 +407,13 @@ public class newColoring : MonoBehaviour
                             if (point.x < maskedSpriteTexture.width && point.x > 0 && point.y < maskedSpriteTexture.height && point.y > 0)
                             {
                                 if (!isMaskColor)
-                                    colorPixel = maskedSpriteTexture.GetPixel((int)Mathf.CeilToInt(point.x), (int)Mathf.CeilToInt(point.y));
+                                    colorPixel = maskedSpriteTexture.GetPixel(Mathf.CeilToInt(point.x), Mathf.CeilToInt(point.y));
                                 else
                                     colorPixel = maskColor;
                                 if (colorPixel.a != newAlphaVelue)
                                 {
                                     colorPixel.a = newAlphaVelue;
-                                    maskedSpriteTexture.SetPixel((int)Mathf.CeilToInt(point.x), (int)Mathf.CeilToInt(point.y), colorPixel);
+                                    maskedSpriteTexture.SetPixel(Mathf.CeilToInt(point.x), Mathf.CeilToInt(point.y), colorPixel);
                                 }
                             }
 

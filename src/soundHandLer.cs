@@ -54,7 +54,7 @@ public class soundHandLer : MonoBehaviour
                 source.loop = false;
             }
             source.clip = _sound[index];
-            source.GetComponent<AudioSource>().Play();
+            source.Play();
         }
         
        
@@ -62,6 +62,6 @@ public class soundHandLer : MonoBehaviour
 
     public static void stopSound()
     {
-        source.GetComponent<AudioSource>().Stop();
+        source.Stop();
     }
 }
