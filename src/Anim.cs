@@ -27,7 +27,7 @@ public class Anim : MonoBehaviour {
 		}
 		if (time >2) {
 			// Reopens the click gate in OnClick for the next item.
-			OnClick.test = true;
+			OnClick.isReady = true;
 			wareAble.GetComponent<SpriteRenderer>().sprite = gameObject.GetComponent<SpriteRenderer>().sprite;
 			transform.localPosition = new Vector3(-3,-15,0);
 			wareAble.SetActive(true);

@@ -5,7 +5,7 @@ using UnityEngine;
 /// tappable item that hides itself after about a second visible.
 /// </summary>
 public class GemsKill : MonoBehaviour {
-    private float f;
+    private float time;
     public GameObject CheckList, Tic, mainWork;
     public Sprite sp;
     public static int count = 0;
@@ -27,12 +27,12 @@ public class GemsKill : MonoBehaviour {
     {
         if (!test)
         {
-            // f resets when the object hides, so each appearance lasts about 1 s.
-            f += Time.deltaTime;
-            if (f >= 1f)
+            // time resets when the object hides, so each appearance lasts about 1 s.
+            time += Time.deltaTime;
+            if (time >= 1f)
             {
                 gameObject.SetActive(false);
-                f = 0;
+                time = 0;
             }
 
             // The first tap of each appearance swaps the sprite for the Resources asset at path plus

@@ -10,7 +10,7 @@ public class OnClick : MonoBehaviour {
 	/// <summary>
 	/// Shared by all instances; while false, click swaps no item until Anim sets it back.
 	/// </summary>
-	static public bool test = true;
+	static public bool isReady = true;
 	public GameObject objectAnim;
 	public GameObject[] otherItem;
 	static public Vector2 iniPos;
@@ -19,7 +19,7 @@ public class OnClick : MonoBehaviour {
 	/// <summary>
 	/// Holds the last shown sprite, so clicking the same item again hides it instead.
 	/// </summary>
-	static public Sprite damiSprite; 
+	static public Sprite lastSprite; 
 
 	void OnEnable(){
 		if (!check) {
@@ -42,17 +42,17 @@ public class OnClick : MonoBehaviour {
 		// Stored statically so Anim starts from this point.
 		iniPos =  Utility.getPositionVector2();
 		ShowParticles.ClickCall(iniPos);
-		if (test) {
+		if (isReady) {
 			AnimObject.GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> (path1 + " (" + gameObject.name + ")") ;
-			if(AnimObject.GetComponent<SpriteRenderer> ().sprite != damiSprite){
+			if(AnimObject.GetComponent<SpriteRenderer> ().sprite != lastSprite){
 				AnimObject .SetActive (true);
-				damiSprite = AnimObject.GetComponent<SpriteRenderer> ().sprite;
-				test = false;
+				lastSprite = AnimObject.GetComponent<SpriteRenderer> ().sprite;
+				isReady = false;
 			} else {
 				AnimObject .SetActive (false);
 				otherObject .SetActive (false);
-				test = true;
-				damiSprite = null;
+				isReady = true;
+				lastSprite = null;
 			}
 		}
 

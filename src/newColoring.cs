@@ -40,13 +40,13 @@ public class newColoring : MonoBehaviour
     public Texture2D originalSpriteTexture;
     private Texture2D maskedSpriteTexture;
     private Color colorPixel;
-    private Color maskCOlor;
+    private Color maskPixel;
     private Vector2 rectPositionMin;
     private Vector2 touchPos;
     private Color spritecolor;
     private Color color = new Color(0, 0, 0, 0);
     private float newAlphaVelue;
-    private Texture2D nugTexture;
+    private Texture2D spriteTexture;
     public bool isColor;
     public Color[] colorValue;
     private  Vector3 lastTouchMovePosition;
@@ -62,7 +62,7 @@ public class newColoring : MonoBehaviour
     {
         
         originalSpriteTexture = GetComponent<SpriteRenderer>().sprite.texture;
-        nugTexture = GetComponent<SpriteRenderer>().sprite.texture;
+        spriteTexture = GetComponent<SpriteRenderer>().sprite.texture;
         // GetPixels needs the brush texture to be readable.
         brushTextureColor1D = brushTexture.GetPixels();
         // The brush is stored as [column, row]. GetPixels is row-major from the bottom row, so
@@ -153,15 +153,15 @@ public class newColoring : MonoBehaviour
                                 if (started)
                                 {
                                     // Slope and intercept of the segment from the last point. When
-                                    // mb is 0 these are not finite, which is why the vertical case
+                                    // deltaX is 0 these are not finite, which is why the vertical case
                                     // is tested first and does not use them.
-                                    float m = Input.mousePosition.y - lastTouchMovePosition.y;
-                                float mb = Input.mousePosition.x - lastTouchMovePosition.x;
-                                float finalValue = m / mb;
-                                float finalB = Input.mousePosition.y - (finalValue) * Input.mousePosition.x;
+                                    float deltaY = Input.mousePosition.y - lastTouchMovePosition.y;
+                                float deltaX = Input.mousePosition.x - lastTouchMovePosition.x;
+                                float slope = deltaY / deltaX;
+                                float intercept = Input.mousePosition.y - (slope) * Input.mousePosition.x;
                                 // Vertical segment: stamp every stepSize pixels upward at a fixed
                                 // x.
-                                if (mb == 0)
+                                if (deltaX == 0)
                                 {
                                     float valX = lastTouchMovePosition.x;
                                     float valY = lastTouchMovePosition.y;
@@ -177,12 +177,12 @@ public class newColoring : MonoBehaviour
                                         valY = Input.mousePosition.y;
                                     }
                                     PaintIt(new Vector2(valX, valY));
-                                    for (int break_j = (int)valY + stepSize; break_j <= (int)valYSec; break_j += stepSize)
+                                    for (int step = (int)valY + stepSize; step <= (int)valYSec; step += stepSize)
                                     {
-                                        PaintIt(new Vector2(valX, break_j));
+                                        PaintIt(new Vector2(valX, step));
                                     }
                                 }
-                                else if (finalValue > -1 && finalValue < 1)
+                                else if (slope > -1 && slope < 1)
                                 {
 
                                     // Shallow slope (|slope| < 1): step along x and take y from
@@ -201,10 +201,10 @@ public class newColoring : MonoBehaviour
                                     }
                                     PaintIt(new Vector2(valX, valY));
                                     float indexY = valY;
-                                    for (int break_j = (int)valX + stepSize; break_j <= (int)valXSec; break_j += stepSize)
+                                    for (int step = (int)valX + stepSize; step <= (int)valXSec; step += stepSize)
                                     {
-                                        indexY = finalValue * break_j + finalB;
-                                        PaintIt(new Vector2(break_j, indexY));
+                                        indexY = slope * step + intercept;
+                                        PaintIt(new Vector2(step, indexY));
                                     }
                                 }
                                 else
@@ -224,11 +224,11 @@ public class newColoring : MonoBehaviour
                                         valY = Input.mousePosition.y;
                                     }
                                     PaintIt(new Vector2(valX, valY));
-                                    float indexY = valX;
-                                    for (int break_j = (int)valY + stepSize; break_j <= (int)valYSec; break_j += stepSize)
+                                    float indexX = valX;
+                                    for (int step = (int)valY + stepSize; step <= (int)valYSec; step += stepSize)
                                     {
-                                        indexY += (1f / finalValue) * stepSize;
-                                        PaintIt(new Vector2(indexY, break_j));
+                                        indexX += (1f / slope) * stepSize;
+                                        PaintIt(new Vector2(indexX, step));
                                     }
                                 }
                                 // This point becomes the start of the next segment.
@@ -380,7 +380,7 @@ public class newColoring : MonoBehaviour
                                 if (!isMaskColor)
                                 {
                                     colorPixel = originalSpriteTexture.GetPixel(Mathf.CeilToInt(point.x), Mathf.CeilToInt(point.y));
-                                    maskCOlor = maskedSpriteTexture.GetPixel(Mathf.CeilToInt(point.x), Mathf.CeilToInt(point.y));
+                                    maskPixel = maskedSpriteTexture.GetPixel(Mathf.CeilToInt(point.x), Mathf.CeilToInt(point.y));
                                 }
                                 else
                                     colorPixel = maskColor;
@@ -433,8 +433,8 @@ public class newColoring : MonoBehaviour
     /// </summary>
     public void changeTexture()
     {
-        nugTexture = GetComponent<SpriteRenderer>().sprite.texture;
-        Debug.Log(nugTexture.name);
+        spriteTexture = GetComponent<SpriteRenderer>().sprite.texture;
+        Debug.Log(spriteTexture.name);
         originalSpriteTexture = GetComponent<SpriteRenderer>().sprite.texture;
     }
 }
