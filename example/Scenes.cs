@@ -58,7 +58,7 @@ public static class Scenes
         return t;
     }
 
-    /// <summary>Jobs 1-7: eight steps make a round.</summary>
+    /// <summary>Eight steps make a round.</summary>
     static void Clinic()
     {
         GameObject tray = Box("tray", 0, -2.5f, 1, .6f, null, false);
@@ -130,7 +130,6 @@ public static class Scenes
             Sound(Box("gem" + i, 0, 0, .6f, .6f, spawner, false)).AddComponent<GemsKill>().path = "gems/broken ";
     }
 
-    /// <summary>Job 8.</summary>
     static void Dressup()
     {
         ShowParticles particles = Obj("particleSpot", 0, 0).AddComponent<ShowParticles>();
@@ -160,7 +159,6 @@ public static class Scenes
         category.otherItem = new[] { shoes };
     }
 
-    /// <summary>Jobs 9-13.</summary>
     static void Bath()
     {
         GameObject mud = Obj("mud", 0, 2);
@@ -223,7 +221,6 @@ public static class Scenes
         scissor.dFurHead = Obj("dogFurHead", 1.5f, 4.3f);
     }
 
-    /// <summary>Job 14.</summary>
     static void Yard()
     {
         GameObject broomObject = Sound(Obj("broom", 0, 3));
@@ -247,7 +244,6 @@ public static class Scenes
         brush.spot3 = Box("leaves3", .5f, 0, .4f, .4f); brush.spot4 = Box("leaves4", 1.5f, 0, .4f, .4f);
     }
 
-    /// <summary>Job 15.</summary>
     static void Lice()
     {
         GameObject tweezers = Box("tweezers", -2, -4, .6f, .6f);
@@ -269,7 +265,7 @@ public static class Scenes
         return t;
     }
 
-    /// <summary>Job 16: the pictures are opaque, the brush is a disc, clear at its corners.</summary>
+    /// <summary>The pictures are opaque, the brush is a disc, clear at its corners.</summary>
     static void Paint()
     {
         Texture2D brush = Texture("brush", 16, 16, (x, y) => new Color(1, 1, 1, (x - 7.5f) * (x - 7.5f) + (y - 7.5f) * (y - 7.5f) <= 64 ? 1 : 0));
@@ -289,7 +285,6 @@ public static class Scenes
         }
     }
 
-    /// <summary>Jobs 17-19.</summary>
     static void Menu()
     {
         sound icon = Box("soundIcon", 2.3f, 4.5f, .5f, .5f).AddComponent<sound>();
