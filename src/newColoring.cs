@@ -46,7 +46,6 @@ public class newColoring : MonoBehaviour
     private Color spritecolor;
     private Color color = new Color(0, 0, 0, 0);
     private float newAlphaVelue;
-    private Texture2D spriteTexture;
     public bool isColor;
     public Color[] colorValue;
     private  Vector3 lastTouchMovePosition;
@@ -62,7 +61,6 @@ public class newColoring : MonoBehaviour
     {
         
         originalSpriteTexture = GetComponent<SpriteRenderer>().sprite.texture;
-        spriteTexture = GetComponent<SpriteRenderer>().sprite.texture;
         // GetPixels needs the brush texture to be readable.
         brushTextureColor1D = brushTexture.GetPixels();
         // The brush is stored as [column, row]. GetPixels is row-major from the bottom row, so
@@ -433,8 +431,7 @@ public class newColoring : MonoBehaviour
     /// </summary>
     public void changeTexture()
     {
-        spriteTexture = GetComponent<SpriteRenderer>().sprite.texture;
-        Debug.Log(spriteTexture.name);
         originalSpriteTexture = GetComponent<SpriteRenderer>().sprite.texture;
+        Debug.Log(originalSpriteTexture.name);
     }
 }
